@@ -45,9 +45,8 @@ public class Level1 : MonoBehaviour {
 	public void SetNextRing(int number)
 	{
 		Debug.Log ("count : " + number + " length : " + triggers.Length);
-		// The last ring makes number+1 fall outside the array, so the check must hold for ring
-		// numbers below Length-1.
-		if(number<triggers.Length)
+		// Only a ring before the last has a next ring to show.
+		if(number<triggers.Length-1)
 		{
 			SoundsManager._soundManager.PlaySound2(SoundsManager._soundManager.ringPassSound);
 			

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CameraFollow : MonoBehaviour
+{
+	public float distance;
+	public float yOffset;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+//Landing level
+public class Level2 : MonoBehaviour {
+}

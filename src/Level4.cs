@@ -1,0 +1,5 @@
+using UnityEngine;
+
+//Stars and ring level
+public class Level4 : MonoBehaviour {
+}

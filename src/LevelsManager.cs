@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LevelsManager : MonoBehaviour
+{
+	public int[] levelCompletingTimes;
+	public GameObject[] allLevls;
+}

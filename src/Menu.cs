@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Menu : MonoBehaviour
+{
+	public static bool cameFromMenu;
+}
