@@ -16,6 +16,7 @@ public class iTween : MonoBehaviour
 	float time, delay, elapsed;
 	LoopType loop;
 	Vector3 from, to;
+	bool[] axes = new bool[3];
 
 	public static Hashtable Hash(params object[] args)
 	{
@@ -45,7 +46,8 @@ public class iTween : MonoBehaviour
 		tween.delay = Number(args, "delay", 0);
 		tween.loop = args.ContainsKey("looptype") ? (LoopType)args["looptype"] : LoopType.none;
 		Vector3 now = tween.Value, given = now;
-		for (int i = 0; i < 3; i++) given[i] = end(now[i], Number(args, "xyz"[i].ToString(), now[i]));
+		for (int i = 0; i < 3; i++)
+			if (tween.axes[i] = args.ContainsKey("xyz"[i].ToString())) given[i] = end(now[i], Number(args, "xyz"[i].ToString(), 0));
 		if (!fromValues) { tween.from = now; tween.to = given; }
 		else { tween.from = given; tween.to = now; tween.Value = given; }
 	}
@@ -69,6 +71,8 @@ public class iTween : MonoBehaviour
 		if (t < 0) return;
 		if (loop == LoopType.none && t >= 1) gameObject.components.Remove(this);
 		t = loop == LoopType.none ? Math.Min(t, 1) : loop == LoopType.loop ? t % 1 : 1 - Math.Abs(t % 2 - 1);
-		Value = from + (to - from) * t;
+		var value = Value;
+		for (int i = 0; i < 3; i++) if (axes[i]) value[i] = from[i] + (to[i] - from[i]) * t;
+		Value = value;
 	}
 }
