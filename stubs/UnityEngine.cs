@@ -259,7 +259,7 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		internal static double now;
-		internal static float frame;
+		internal const float frame = 0.02f;
 		public static float time => (float)now;
 		public static float deltaTime => frame * timeScale;
 		public static float unscaledDeltaTime => frame;
@@ -315,14 +315,12 @@ namespace UnityEngine
 	{
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<(double due, Action act)> timers = new List<(double, Action)>();
-		const float frame = 0.02f;
 
 		// Runs the frames of these seconds: Start, Update, then the due Invokes, coroutines and Destroys.
 		public static void Run(float seconds)
 		{
-			for (int n = (int)Math.Round(seconds / frame); n > 0; n--)
+			for (int n = (int)Math.Round(seconds / Time.frame); n > 0; n--)
 			{
-				Time.frame = frame;
 				Time.now += Time.deltaTime;
 				Input.down = Input.pressed;
 				Input.pressed = false;
@@ -343,10 +341,7 @@ namespace UnityEngine
 		// As loading another scene does: OnDisable on every active component, then every object is gone.
 		public static void Unload()
 		{
-			foreach (var c in objects.ToList().SelectMany(o => o.components.ToList()))
-				if (c.enabledNow) { c.enabledNow = false; c.Call("OnDisable"); }
-			foreach (var o in objects) o.destroyed = true;
-			objects.Clear();
+			foreach (var root in objects.Where(o => o.transform.parent == null).ToList()) root.Remove();
 			timers.Clear();
 		}
 
