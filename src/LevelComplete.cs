@@ -80,8 +80,9 @@ public class LevelComplete : MonoBehaviour {
 	
 	private void SetLevelUnlock()
 	{
-		// Capped at 15 so the saved unlocked count never goes past the last level.
-		if(StaticVariables.unlockedLevels < 15 )
+		// Only winning the last unlocked level unlocks the next, capped at 15 so the saved unlocked
+		// count never goes past the last level.
+		if(StaticVariables.unlockedLevels < 15 && StaticVariables.selectedLevel == StaticVariables.unlockedLevels)
 		{
 			StaticVariables.unlockedLevels++;
 
@@ -90,8 +91,8 @@ public class LevelComplete : MonoBehaviour {
 			PlayerPrefs.SetInt("UnlockedLevels",StaticVariables.unlockedLevels);
 		}
 
-		// Total stars is always saved as zero here.
-		int stars = 0;
+		// This level's stars are added to the saved total.
+		int stars = StaticVariables.totalStars + GameManager._manager.starsScore;
 		
 		StaticVariables.totalStars=stars;
 		

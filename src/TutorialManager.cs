@@ -114,7 +114,7 @@ public class TutorialManager : MonoBehaviour
                 brakeTuto.SetActive(false);             
                 Val = objectiveTuto.transform.position.x;
                 objectiveTuto.SetActive(true);
-                iTween.MoveFrom(objectiveTuto.gameObject, iTween.Hash("x", Val + 0.03f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
+                iTween.MoveFrom(objectiveTuto.gameObject, iTween.Hash("x", Val + 0.03f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "ignoreTimeScale", true));
               
                 tutoBG.SetActive(true);
                 okBtn.SetActive(true);

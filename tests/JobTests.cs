@@ -180,15 +180,18 @@ public class JobTests
 	}
 
 	[Fact]
-	public void UnlockedLevelsStopAt15()
+	public void OnlyTheLastUnlockedLevelUnlocksAnotherAndNotPast15()
 	{
-		var game = Play();
-		StaticVariables.unlockedLevels = 15;
-		game.OnLevelWIn();
-		Engine.Run(3.1f);
-		Assert.True(UI.levelComplete.activeSelf);
-		Assert.Equal(15, StaticVariables.unlockedLevels);
-		Assert.Equal(1, PlayerPrefs.GetInt("UnlockedLevels"));
+		foreach (var (level, unlocked) in new[] { (1, 2), (15, 15) })
+		{
+			var game = Play(level);
+			StaticVariables.unlockedLevels = unlocked;
+			game.OnLevelWIn();
+			Engine.Run(3.1f);
+			Assert.True(UI.levelComplete.activeSelf);
+			Assert.Equal(unlocked, StaticVariables.unlockedLevels);
+			Assert.Equal(1, PlayerPrefs.GetInt("UnlockedLevels"));
+		}
 	}
 
 	[Fact]
