@@ -92,9 +92,7 @@ public class LevelComplete : MonoBehaviour {
 		}
 
 		// This level's stars are added to the saved total.
-		int stars = StaticVariables.totalStars + GameManager._manager.starsScore;
-		
-		StaticVariables.totalStars=stars;
+		StaticVariables.totalStars += GameManager._manager.starsScore;
 		
 		PlayerPrefs.SetInt("TotalStars",StaticVariables.totalStars);
 		
